@@ -1,0 +1,27 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+using TouchScript.Gestures;
+
+public class credits : MonoBehaviour {
+
+	public static bool moved;
+	// Use this for initialization
+	void Start () {
+		moved = false;
+		GetComponent<TapGesture>().StateChanged+=HandleStateChanged;
+	}
+
+
+	void HandleStateChanged (object sender, TouchScript.Events.GestureStateChangeEventArgs e)
+	{
+		Debug.Log ("moved is " + moved + " " + gameObject.name);
+		if (!moved) {
+						moved = true;
+						GameObject.Find ("Data").gameObject.SendMessage ("thanks");
+						iTween.MoveTo (GameObject.Find ("A Side Credits").gameObject, iTween.Hash ("y", 1000, "easeType", "spring", "islocal", true));
+				} else {
+						moved = false;
+						iTween.MoveTo (GameObject.Find ("A Side Credits").gameObject, iTween.Hash ("y", 0, "easeType", "spring", "islocal", true));
+				}
+	}
+}
