@@ -12,7 +12,7 @@ public class GenerateRandomLife : MonoBehaviour {
 	
 		transform.position = points[randomPos];
 
-		Destroy(gameObject);
+		Destroy(this);
 	}
 	
 	void Update () {

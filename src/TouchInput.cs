@@ -87,7 +87,7 @@ public class TouchInput : MonoBehaviour
         {
             Ray ray = controlsCamera.ScreenPointToRay(Input.touches[i].position);
             RaycastHit hit;
-            if (Physics.Raycast(ray, out hit, (float)touchInputMask))
+            if (Physics.Raycast(ray, out hit, Mathf.Infinity, touchInputMask))
             {
                 clickGameObject(i, hit);
             }
