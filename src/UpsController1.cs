@@ -246,21 +246,22 @@ public class UpsController1 : MonoBehaviour {
 	public void decreaseUps(){
 		if(PlayerPrefs.GetInt("InfiniteLives") == 0)
 		if(PlayerPrefs.GetInt("VidasCompradas") > 0){
+			// A bought life goes first.
 			PlayerPrefs.SetInt("VidasCompradas", PlayerPrefs.GetInt("VidasCompradas") - 1);
 			vidasAux = PlayerPrefs.GetInt("VidasCompradas");
 		}else{
-		// A bought life goes first; else the slot that refilled earliest waits minutes20 again.
-		int maxi = 0;
-		for(int i = 1; i < 6; i++){
-			if(DateTime.Compare(dates[i], dates[maxi]) < 0){
-				maxi = i;
+			// Else the slot that refilled earliest waits minutes20 again, if it has refilled.
+			int maxi = 0;
+			for(int i = 1; i < 6; i++){
+				if(DateTime.Compare(dates[i], dates[maxi]) < 0){
+					maxi = i;
+				}
 			}
-		}
-		if(DateTime.Compare(dates[maxi], System.DateTime.Now) < 0){
-			PlayerPrefs.SetString("VidaTimeStamp" + maxi, System.DateTime.Now.Add(minutes20).ToString());
-			dates[maxi] = System.DateTime.Parse(PlayerPrefs.GetString("VidaTimeStamp" + maxi));
-			vidas--;
-		}
+			if(DateTime.Compare(dates[maxi], System.DateTime.Now) < 0){
+				PlayerPrefs.SetString("VidaTimeStamp" + maxi, System.DateTime.Now.Add(minutes20).ToString());
+				dates[maxi] = System.DateTime.Parse(PlayerPrefs.GetString("VidaTimeStamp" + maxi));
+				vidas--;
+			}
 		}
 	}
 	
