@@ -51,7 +51,7 @@ public class KidsStars : MonoBehaviour {
 
 	void get3(){
 		transform.GetChild(2).gameObject.SetActive(false);
-		iTween.ScaleTo(transform.GetChild(3).gameObject,iTween.Hash("x", -0.7, "y", 0.7,  "easetype", "bounce", "time", 0.4f));
+		iTween.ScaleTo(transform.GetChild(3).gameObject,iTween.Hash("x", 0.7, "y", 0.7,  "easetype", "bounce", "time", 0.4f));
 		if(PlayerPrefs.GetInt("soundOn") == 1){
 			soundCarimbo.audio.Play();
 		}

@@ -74,6 +74,7 @@ public class TouchInput : MonoBehaviour
                 if (touchesOld[i] != null)
                 {
                     touchesOld[i].SendMessage("UnClick", SendMessageOptions.DontRequireReceiver);
+                    touchesOld[i] = null;
                 }
                 
             }
@@ -148,6 +149,9 @@ public class TouchInput : MonoBehaviour
             touchList.Remove(recipient);
         }
         recipient.SendMessage("UnClick", SendMessageOptions.DontRequireReceiver);
+        // Released here, so UnClickOldObjects does not release it again.
+        int old = System.Array.IndexOf(touchesOld, recipient);
+        if (old >= 0) touchesOld[old] = null;
 
     }
 

@@ -173,8 +173,9 @@ public class UpsController1 : MonoBehaviour {
 				}
 			}
 			// Characters 3 to 7 of "hh:mm:ss" give "mm:ss"; for example 00:12:34 shows "12:34".
-			// Hours are dropped, so this assumes waits under one hour.
-			textB.text = min20.ToString().Substring(3,5);
+			// Hours are dropped, so this assumes waits under one hour. With no life left to wait for,
+			// it shows nothing.
+			textB.text = vidas < 5 ? min20.ToString().Substring(3,5) : string.Empty;
 			textBb.text = textB.text;
 		}else{
 			textB.text = string.Empty;

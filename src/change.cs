@@ -12,9 +12,9 @@ public class change: MonoBehaviour
 
 	void Update ()
 	{
-		// touchCount stays above zero while a finger is held, so the size advances every frame
-		// during a touch. A size outside 14–20 is never changed.
-		if (Input.touchCount > 0 || Input.GetMouseButtonDown (0)) {
+		// Only the frame a touch begins counts, so a held finger steps the size once. A size outside
+		// 14–20 is never changed.
+		if ((Input.touchCount > 0 && Input.touches[0].phase == TouchPhase.Began) || Input.GetMouseButtonDown (0)) {
 			switch (text.fontSize) {
 				case 14:
 					text.fontSize = 16;

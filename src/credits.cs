@@ -14,6 +14,8 @@ public class credits : MonoBehaviour {
 
 	void HandleStateChanged (object sender, TouchScript.Events.GestureStateChangeEventArgs e)
 	{
+		// A tap passes through several states; only its recognition toggles the credits.
+		if (e.State != Gesture.GestureState.Recognized) return;
 		Debug.Log ("moved is " + moved + " " + gameObject.name);
 		if (!moved) {
 						moved = true;

@@ -216,6 +216,12 @@ public class EngineJobTests : Scene
 			sizes.Add(text.fontSize);
 		}
 		Assert.Equal(new[] { 14, 16, 18, 20, 14 }, sizes);
+		// A finger held for several frames is one tap.
+		Touching(TouchPhase.Began);
+		Engine.Step(0.02f);
+		Touching(TouchPhase.Stationary);
+		Run(0.1f);
+		Assert.Equal(16, text.fontSize);
 	}
 
 	[Fact]
