@@ -126,7 +126,7 @@ public class UpsController1 : MonoBehaviour {
 				started = true;
 				vidasAux = PlayerPrefs.GetInt("VidasCompradas");
 				minutes20 = new TimeSpan(0, totalMinutes, 0);
-				minutes0 = new TimeSpan(0, 0, 0);
+				minutes0 = TimeSpan.Zero;
 				textW.text = string.Empty;
 				textWb.text = string.Empty;
 				heart.enabled = false;
@@ -158,24 +158,24 @@ public class UpsController1 : MonoBehaviour {
 			vidas = -1;
 			// Starts far above any real wait so that any future timestamp replaces it as the
 			// shortest wait.
-			TimeSpan min20 = new TimeSpan(2048,0,0);
+			TimeSpan shortestWait = new TimeSpan(2048,0,0);
 			for(int i = 0; i < 6; i++){
 				DateTime now = System.DateTime.Now;
-				TimeSpan aux = dates[i].Subtract(now);
-				str[i] = aux.ToString();
+				TimeSpan wait = dates[i].Subtract(now);
+				str[i] = wait.ToString();
 				if(DateTime.Compare(dates[i], now) <= 0){
 					vidas++;
 				}else{
-					if(TimeSpan.Compare(aux, min20) < 0){
-						min20 = aux;
-						str[7] = min20.ToString();
+					if(TimeSpan.Compare(wait, shortestWait) < 0){
+						shortestWait = wait;
+						str[7] = shortestWait.ToString();
 					}
 				}
 			}
 			// Characters 3 to 7 of "hh:mm:ss" give "mm:ss"; for example 00:12:34 shows "12:34".
 			// Hours are dropped, so this assumes waits under one hour. With no life left to wait for,
 			// it shows nothing.
-			textB.text = vidas < 5 ? min20.ToString().Substring(3,5) : string.Empty;
+			textB.text = vidas < 5 ? shortestWait.ToString().Substring(3,5) : string.Empty;
 			textBb.text = textB.text;
 		}else{
 			textB.text = string.Empty;
@@ -211,33 +211,23 @@ public class UpsController1 : MonoBehaviour {
 	public virtual void increaseUps(){
 		if(PlayerPrefs.GetInt("InfiniteLives") == 0)
 		if(vidas < 5){
-		int maxi = 0;
-		int mini = 0;
+		int latestSlot = 0;
 		DateTime date;
-		// Despite the names, max ends as the earliest date and min as the latest date; mini marks
-		// the slot that is furthest from refilling.
-		DateTime max = dates[0];
-		DateTime min = dates[0];
-		DateTime now = System.DateTime.Now;
-		TimeSpan aux = dates[0].Subtract(now);
+		// latestSlot marks the slot that is furthest from refilling.
+		DateTime latest = dates[0];
 
 		for(int i = 1; i < 6; i++){
 			date = dates[i];
-			aux = dates[i].Subtract(now);
-				if(DateTime.Compare(date, max) < 0){
-					maxi = i;
-					max = date;
-				}
-				if(DateTime.Compare(date, min) > 0){
-					min = date;
-					mini = i;
+				if(DateTime.Compare(date, latest) > 0){
+					latest = date;
+					latestSlot = i;
 				}
 		}
 		
 		// Moving the latest timestamp 100 minutes into the past frees one life. When vidas is 5 or
 		// more, a bought life is added instead.
-		PlayerPrefs.SetString("VidaTimeStamp" + mini,System.DateTime.Now.AddMinutes(-100).ToString());
-		dates[mini] = System.DateTime.Parse(PlayerPrefs.GetString("VidaTimeStamp" + mini));
+		PlayerPrefs.SetString("VidaTimeStamp" + latestSlot,System.DateTime.Now.AddMinutes(-100).ToString());
+		dates[latestSlot] = System.DateTime.Parse(PlayerPrefs.GetString("VidaTimeStamp" + latestSlot));
 		}else{
 			PlayerPrefs.SetInt("VidasCompradas", PlayerPrefs.GetInt("VidasCompradas") + 1);
 			vidasAux = PlayerPrefs.GetInt("VidasCompradas");
@@ -252,15 +242,15 @@ public class UpsController1 : MonoBehaviour {
 			vidasAux = PlayerPrefs.GetInt("VidasCompradas");
 		}else{
 			// Else the slot that refilled earliest waits minutes20 again, if it has refilled.
-			int maxi = 0;
+			int earliestSlot = 0;
 			for(int i = 1; i < 6; i++){
-				if(DateTime.Compare(dates[i], dates[maxi]) < 0){
-					maxi = i;
+				if(DateTime.Compare(dates[i], dates[earliestSlot]) < 0){
+					earliestSlot = i;
 				}
 			}
-			if(DateTime.Compare(dates[maxi], System.DateTime.Now) < 0){
-				PlayerPrefs.SetString("VidaTimeStamp" + maxi, System.DateTime.Now.Add(minutes20).ToString());
-				dates[maxi] = System.DateTime.Parse(PlayerPrefs.GetString("VidaTimeStamp" + maxi));
+			if(DateTime.Compare(dates[earliestSlot], System.DateTime.Now) < 0){
+				PlayerPrefs.SetString("VidaTimeStamp" + earliestSlot, System.DateTime.Now.Add(minutes20).ToString());
+				dates[earliestSlot] = System.DateTime.Parse(PlayerPrefs.GetString("VidaTimeStamp" + earliestSlot));
 				vidas--;
 			}
 		}
