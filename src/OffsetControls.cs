@@ -11,10 +11,6 @@ public class OffsetControls : MonoBehaviour {
 	{
 
 		z = transform.position.z;
-		
-		Vector3 pos = transform.position;
-		
-		Vector3 pos2 = transform.parent.parent.parent.camera.WorldToScreenPoint(pos) ;
 
 		SetPosition();
 

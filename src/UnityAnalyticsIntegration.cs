@@ -5,7 +5,5 @@ public class UnityAnalyticsIntegration : MonoBehaviour
 {
 	void Start () {
 		UnityAnalytics.StartSDK("YOUR_UNITY_ANALYTICS_PROJECT_ID");
-		
-		string ua;
 	}
 }

@@ -19,11 +19,11 @@ public class credits : MonoBehaviour {
 		Debug.Log ("moved is " + moved + " " + gameObject.name);
 		if (!moved) {
 						moved = true;
-						GameObject.Find ("Data").gameObject.SendMessage ("thanks");
-						iTween.MoveTo (GameObject.Find ("A Side Credits").gameObject, iTween.Hash ("y", 1000, "easeType", "spring", "islocal", true));
+						GameObject.Find ("Data").SendMessage ("thanks");
+						iTween.MoveTo (GameObject.Find ("A Side Credits"), iTween.Hash ("y", 1000, "easeType", "spring", "islocal", true));
 				} else {
 						moved = false;
-						iTween.MoveTo (GameObject.Find ("A Side Credits").gameObject, iTween.Hash ("y", 0, "easeType", "spring", "islocal", true));
+						iTween.MoveTo (GameObject.Find ("A Side Credits"), iTween.Hash ("y", 0, "easeType", "spring", "islocal", true));
 				}
 	}
 }

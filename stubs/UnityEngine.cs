@@ -60,7 +60,6 @@ namespace UnityEngine
 		public bool activeSelf => active;
 		public bool activeInHierarchy => active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 		public AudioSource audio => GetComponent<AudioSource>();
-		public GameObject gameObject => this;
 
 		public void SetActive(bool value)
 		{
