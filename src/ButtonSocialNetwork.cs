@@ -2,10 +2,10 @@ using UnityEngine;
 
 public class ButtonSocialNetwork : MonoBehaviour {
 
-	float pos;
+	float startZ;
 
 	void Start () {
-		pos = transform.localPosition.z;
+		startZ = transform.localPosition.z;
 
 		// Parks the button far off at z -30000 with its y pinned 50 units above the screen bottom.
 		transform.localPosition = new Vector3( transform.localPosition.x, -Camera.main.orthographicSize + 50, -30000);
@@ -15,6 +15,6 @@ public class ButtonSocialNetwork : MonoBehaviour {
 	}
 
 	void Repos() {
-		transform.localPosition = new Vector3 (transform.localPosition.x, -Camera.main.orthographicSize + 50 , pos);
+		transform.localPosition = new Vector3 (transform.localPosition.x, -Camera.main.orthographicSize + 50 , startZ);
 	}
 }

@@ -4,7 +4,7 @@ public class ClickButtonsNew : MonoBehaviour
 {
 	public LayerMask maskLayer = 1;
     public Camera controlsCamera;
-    private GameObject aux;
+    private GameObject touched;
 
     private void Start()
     {
@@ -20,14 +20,14 @@ public class ClickButtonsNew : MonoBehaviour
         if (Input.touches.Length > 0)
         foreach (Touch touch in Input.touches)
         {
-            aux = verifyCollision(touch);
-            if (aux != null && touch.phase != TouchPhase.Ended)
+            touched = verifyCollision(touch);
+            if (touched != null && touch.phase != TouchPhase.Ended)
             {
-                aux.SendMessage("Click", SendMessageOptions.DontRequireReceiver);
+                touched.SendMessage("Click", SendMessageOptions.DontRequireReceiver);
             }
-            else if (aux != null && touch.phase == TouchPhase.Ended)
+            else if (touched != null && touch.phase == TouchPhase.Ended)
             {
-                aux.SendMessage("UnClick", SendMessageOptions.DontRequireReceiver);
+                touched.SendMessage("UnClick", SendMessageOptions.DontRequireReceiver);
             }
 
         }

@@ -118,7 +118,7 @@ public class ReignHandlerIAP : MonoBehaviour
 				break;
 			}
 
-			if(whereAmI()){
+			if(inMenu()){
 				MenuCallBack(inAppID);
 			}else{
 				GameCallBack(inAppID);
@@ -133,7 +133,7 @@ public class ReignHandlerIAP : MonoBehaviour
 		}
 	}
 
-	bool whereAmI(){
+	bool inMenu(){
 		if(Application.loadedLevel == 1 || Application.loadedLevel == 2) {
 			return false;
 		}else if(Application.loadedLevel == 3 || Application.loadedLevel == 4) {

@@ -95,10 +95,10 @@ public class TouchInput : MonoBehaviour
         }
     }
 
-    void clickGameObject(int i, RaycastHit hita)
+    void clickGameObject(int i, RaycastHit hit)
     {
 
-        GameObject go = hita.collider.gameObject;
+        GameObject go = hit.collider.gameObject;
 
         if (go != null)
         {
