@@ -5,7 +5,7 @@ using Xunit;
 // The engine stand-in is one shared world: one test at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Each test builds in code the part of a scene its job needs, on a clean engine.
+// Each test builds in code the part of a scene it needs, on a clean engine.
 public abstract class Scene
 {
 	protected Scene() { Engine.Reset(); }

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class TweenJobTests : Scene
+public class TweenTests : Scene
 {
 	[Fact]
 	public void FastPassHintSlidesInOnceOnItsMapInTheDeviceLanguage()

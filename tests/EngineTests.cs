@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class EngineJobTests : Scene
+public class EngineTests : Scene
 {
 	[Fact]
 	public void BackgroundCubeShrinksSpinsAndGoes()

@@ -4,7 +4,7 @@ using UnityEngine.Cloud.Analytics;
 using UnityEngine.UI;
 using Xunit;
 
-public class ServiceJobTests : Scene
+public class ServiceTests : Scene
 {
 	static GameObject Analytics()
 	{
